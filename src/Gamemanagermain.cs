@@ -170,7 +170,7 @@ public class Gamemanagermain : MonoBehaviour {
 	}
 	public void onquit(){
 		pausepanel.SetActive (false);
-		quitpanel.SetActive (false);
+		quitpanel.SetActive (true);
 		Time.timeScale = 0.0001f;
 		AudioListener.volume=0;
 	}

@@ -184,6 +184,18 @@ public class GameTests {
 	}
 
 	[Fact]
+	public void QuitOnThePausePanelShowsTheQuitDialog () {
+		Play ("click OnNext", "click onpause", "click onquit");
+		Assert.True (Active ("quitpanel"));
+		Assert.False (Active ("pausepanel"));
+		Play ("click onno");
+		Assert.False (Active ("quitpanel"));
+		Assert.Equal (1, Time.timeScale);
+		Play ("click onpause", "click onquit", "click onyes");
+		Assert.True (Application.isQuitting);
+	}
+
+	[Fact]
 	public void LevelCompleteStoresTheHighestClearedLevel () {
 		PlayerPrefs.SetInt ("Unlocked", 4);
 		Play ("click OnPlay", "click ButtonClick 5");
