@@ -181,7 +181,7 @@ public class Gamemanagermain : MonoBehaviour {
 	public void onno()
 	{
 		Time.timeScale = 1;
-		AudioListener.volume=0;
+		AudioListener.volume=1;
 		quitpanel.SetActive (false);
 	}
 	public void onlevelcomplete(){

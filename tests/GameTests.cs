@@ -191,6 +191,7 @@ public class GameTests {
 		Play ("click onno");
 		Assert.False (Active ("quitpanel"));
 		Assert.Equal (1, Time.timeScale);
+		Assert.Equal (1, AudioListener.volume);
 		Play ("click onpause", "click onquit", "click onyes");
 		Assert.True (Application.isQuitting);
 	}
