@@ -148,7 +148,7 @@ public class Gamemanagermain : MonoBehaviour {
 		startpanel.SetActive(false);
 		Application.LoadLevel(1);
 		Time.timeScale = 1;
-		AudioListener.volume=0;
+		AudioListener.volume=1;
 	}
 	public void onnextlevel(){
 		Application.LoadLevel(2);

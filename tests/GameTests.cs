@@ -166,6 +166,7 @@ public class GameTests {
 		Assert.Contains ("| timer 00:59 |", Play ("wait 0.5"));
 		Play ("wait 61", "click onmainmenu");
 		Assert.Equal (1, Application.loadedLevel);
+		Assert.Equal (1, AudioListener.volume);
 		Play ("click OnNext", "wait 61", "click onnextlevel");
 		Assert.Equal (2, Application.loadedLevel);
 	}
