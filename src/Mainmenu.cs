@@ -45,6 +45,7 @@ public class Mainmenu : MonoBehaviour {
 		quitpanel.SetActive (false);
 		Time.timeScale = 1;
 		gameoneadd.SetActive (true);
+		AudioListener.volume=1;
 	}
 	public void onrateus(){
 		Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.planegame");

@@ -77,6 +77,7 @@ public class GameTests {
 		Play ("key Escape", "click onno");
 		Assert.False (Active ("quitpanel"));
 		Assert.True (Active ("gameoneadd"));
+		Assert.Equal (1, AudioListener.volume);
 		Play ("key Escape", "click onyes");
 		Assert.True (Application.isQuitting);
 	}
